@@ -8,11 +8,18 @@ public class InitialPlayerPrefs : MonoBehaviour {
 	public Transform ios_Admob_prefab;
 	
 	IEnumerator Start () {
+		PlayerPrefs.SetInt("_kUseMobileControls", (Application.platform == RuntimePlatform.IPhonePlayer || Application.platform == RuntimePlatform.Android) ? 1 : 0);
+		PlayerPrefs.SetInt("_kIsPlayerAndroid", (Application.platform == RuntimePlatform.Android) ? 1 : 0);
+		
 		if (PlayerPrefs.HasKey("_kMotionSenstivity") == false) {
 			PlayerPrefs.SetFloat("_kMotionSenstivity", 1.0f);
 		}
 		
 		PlayerPrefs.SetFloat("_kMusicVolume", 1.0f);
+		
+		if (PlayerPrefs.HasKey("_kSfxVolume") == false) {
+			PlayerPrefs.SetFloat("_kSfxVolume", 1.0f);
+		}
 		
 		if (PlayerPrefs.HasKey("_kUseiPod") == false) {
 			PlayerPrefs.SetInt("_kUseiPod", 1);
@@ -47,5 +54,7 @@ public class InitialPlayerPrefs : MonoBehaviour {
 				}
 			}
 		}
+		
+		Application.LoadLevel(2);
 	}
 }

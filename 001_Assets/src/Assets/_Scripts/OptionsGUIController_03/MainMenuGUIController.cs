@@ -98,6 +98,7 @@ public class MainMenuGUIController : MonoBehaviour {
 	
 	void GetDataFromPlayerPrefs () {
 		panelOptions_MusicSlider.sliderValue = PlayerPrefs.GetFloat("_kMusicVolume");
+		panelOptions_SFXSlider.sliderValue = PlayerPrefs.GetFloat("_kSfxVolume");
 		panelOptions_MotionSlider.sliderValue = PlayerPrefs.GetFloat("_kMotionSenstivity");
 		if (PlayerPrefs.GetInt("_kUseAllSounds") == 1) {
 			panelOptions_AllSoundsCheckbox.isChecked = true;
@@ -115,6 +116,7 @@ public class MainMenuGUIController : MonoBehaviour {
 	void SetDataToPlayerPrefs () {
 		PlayerPrefs.SetFloat("_kMusicVolume", panelOptions_MusicSlider.sliderValue);
 		bgAudio.volume = panelOptions_MusicSlider.sliderValue;
+		PlayerPrefs.SetFloat("_kSfxVolume", panelOptions_SFXSlider.sliderValue);
 		PlayerPrefs.SetFloat("_kMotionSenstivity", panelOptions_MotionSlider.sliderValue);
 		if (panelOptions_AllSoundsCheckbox.isChecked) {
 			PlayerPrefs.SetInt("_kUseAllSounds", 1);

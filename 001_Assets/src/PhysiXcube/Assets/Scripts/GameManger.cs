@@ -228,6 +228,8 @@ public class GameManager : MonoBehaviour
 		
 		GetDataFromPlayerPrefs();
 		#endregion	
+		
+		ProcessMacControls();
 	}
 	
 	void GetDataFromPlayerPrefs()
@@ -275,7 +277,7 @@ public class GameManager : MonoBehaviour
 	void	btnPauseMenuPanel_Resume_Clicked()
 	{
 		Time.timeScale = 1f;
-		if (PlayerPrefs.GetInt ("_kControlOption") == 1)
+		if (PlayerPrefs.GetInt ("_kControlsSetup") == 1)
 		{
 			Screen.sleepTimeout = (int) SleepTimeout.NeverSleep;
 		}
