@@ -82,3 +82,9 @@ public class RevMobFullscreen
 		session.Tell("AdDisplayed");
 	}
 }
+
+// an ad SDK's banner object, as the iOS iAd and AdMob banner prefabs hold: kept across levels
+public class AdBanner : MonoBehaviour
+{
+	void Awake() { DontDestroyOnLoad(gameObject); }
+}

@@ -29,8 +29,8 @@ public static class Scenes
 		InitialPlayerPrefs prefs = new GameObject("_InitialPlayerPrefs").AddComponent<InitialPlayerPrefs>();
 		prefs.useiAD = true;
 		prefs.useAdmobIphone = true;
-		prefs.ios_iAd_prefab = Host.Asset(new GameObject("iAd_Banner")).transform;
-		prefs.ios_Admob_prefab = Host.Asset(new GameObject("Admob_Banner")).transform;
+		prefs.ios_iAd_prefab = Host.Asset(new GameObject("iAd_Banner")).AddComponent<AdBanner>().transform;
+		prefs.ios_Admob_prefab = Host.Asset(new GameObject("Admob_Banner")).AddComponent<AdBanner>().transform;
 		new GameObject("__MyRevMobManager").AddComponent<MyRevMobManager>().useRevMob = true;
 	}
 

@@ -1,6 +1,5 @@
-// SmartAdLib's short example: plays Unity's part for a scene holding the SmartAdAgent and two
-// stand-in provider agents, Admob with no ad to give and Inmobi with one, and prints the agent's
-// events as they come.
+// SmartAdLib's short example: plays Unity's part for the plug-in's scene (SmartAdScene), loads a
+// level, and prints the agent's events as they come.
 using System;
 using UnityEngine;
 
@@ -9,17 +8,7 @@ public static class Program
 	public static void Main()
 	{
 		Host.Reset();
-		Host.Level(0, () => {
-			GameObject go = new GameObject("SmartAdAgent");
-			SmartAdAgent agent = go.AddComponent<SmartAdAgent>();
-			agent.autoLoadInterstitialOnLevelLoaded = true;
-			foreach (string provider in new string[] { "AdmobAdAgent", "InmobiAdAgent" }) {
-				GameObject child = new GameObject(provider);
-				child.transform.parent = go.transform;
-				child.AddComponent<SmartAdProviderAgent>().hasAd = provider == "InmobiAdAgent";
-			}
-		});
-		Host.Level(1, () => new GameObject("Level 1"));
+		SmartAdScene.Register();
 		SmartAdAgent.OnReceiveAd += p => Console.WriteLine("Banner received from " + p);
 		SmartAdAgent.OnFailedToReceiveAd += (p, e) => Console.WriteLine("Banner failed at " + p + ": " + e);
 		SmartAdAgent.OnAdShown += p => Console.WriteLine("Banner shown by " + p);
