@@ -86,6 +86,23 @@ public class SmartAdAgentTests
 		Assert.NotNull(GameObject.Find("SmartAdAgent"));
 	}
 
+	[Theory]
+	[InlineData(false)]
+	[InlineData(true)]
+	public void A_level_load_with_no_interstitial_to_show_keeps_the_banner_shown(bool inmobiListedLast)
+	{
+		if (inmobiListedLast) {
+			agent.adPriorities = new SmartAdAgent.AdProvider[] { SmartAdAgent.AdProvider.Admob, SmartAdAgent.AdProvider.Inmobi };
+		}
+		inmobi.hasAd = false;
+		Host.Frames(3);
+		inmobi.hasAd = true;
+		Application.LoadLevel(1);
+		Host.Seconds(2f);
+		Assert.True(inmobi.bannerVisible);
+		Assert.DoesNotContain("AdHidden InmobiAdAgent", events);
+	}
+
 	[Fact]
 	public void A_second_agent_is_destroyed()
 	{

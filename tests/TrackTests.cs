@@ -47,13 +47,26 @@ public class TrackTests : GameTest
 		Run(timer: 1);
 		Host.Seconds(1f);
 		Assert.StartsWith("Timer:  00:58:", Scenes.Label("Label_Timer"));
-		Host.Seconds(57.5f);
+		Host.Seconds(48.3f);
+		Assert.StartsWith("Timer:  00:10:", Scenes.Label("Label_Timer"));
+		Host.Seconds(9.2f);
 		Assert.False(ReverseTimer.timeOut);
 		Host.Seconds(1f);
 		Assert.Equal("Timer:  00:00:00", Scenes.Label("Label_Timer"));
 		Host.Seconds(4f);
 		Assert.Equal(0f, Local("Panel_GameStats").y);
 		Assert.Equal("Time Up", Scenes.Label("txt_GameAlert"));
+	}
+
+	[Fact]
+	public void With_no_saved_timer_option_the_label_stays_blank_and_the_run_goes_on()
+	{
+		PlayerPrefs.SetInt("_kControlsSetup", 2);
+		Host.Start(3);
+		Host.Seconds(5f);
+		Assert.Equal(string.Empty, Scenes.Label("Label_Timer"));
+		Assert.False(ReverseTimer.timeOut);
+		Assert.Equal(4f, Local("Panel_GameStats").y);
 	}
 
 	[Theory]

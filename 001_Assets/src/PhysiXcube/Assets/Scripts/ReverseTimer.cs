@@ -82,7 +82,7 @@ public class ReverseTimer : MonoBehaviour
 	
 	void Update () 
 	{
-		if(!_pauseTimer)
+		if(!_pauseTimer && minsToCount != 0)
 		{
 			RunTimer();
 		}
@@ -139,7 +139,7 @@ public class ReverseTimer : MonoBehaviour
 			minsStr = mins.ToString ("F0");
 		}
 		
-		if( (59 - sec) < 10)
+		if( (59 - sec) < 9.5f)
 		{
 			secStr = "0" + (59 - sec).ToString("F0");
 		}

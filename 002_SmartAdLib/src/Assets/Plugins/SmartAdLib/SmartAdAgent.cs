@@ -233,7 +233,7 @@ public class SmartAdAgent : MonoBehaviour {
 		}
 		if (isOkInterstitial) {
 			if (autoLoadInterstitialOnLevelLoaded) {
-				_needToShowBack = true;
+				_needToShowBack = _currentAdAgentInterstitial != null;
 				ShowInterstitialAd();
 			}
 		}
@@ -439,7 +439,7 @@ public class SmartAdAgent : MonoBehaviour {
 	/*-------------------------------------------------------------------------*/
 	void LoadNextInterstitialAd() {
 		if (adPriorities.Length == 0) { return; }
-		if (_priorityPointerInterstitial >= (adPriorities.Length - 1)) { return; }
+		if (_priorityPointerInterstitial >= (adPriorities.Length - 1)) { _currentAdAgentInterstitial = null; return; }
 		_priorityPointerInterstitial++;
 		_currentAdAgentInterstitial = null;
 		for (int i = _priorityPointerInterstitial; i < adPriorities.Length; i++) {
