@@ -87,9 +87,9 @@ public class GameManager : MonoBehaviour
 	{
 		if(Screen.width >=1024)
 		{
-			Vector3 v3_end = panelGameControls.transform.localScale;
-			v3_end.x = 0.9f;
-			panelGameControls.transform.localScale = v3_end;
+			Vector3 localScale = panelGameControls.transform.localScale;
+			localScale.x = 0.9f;
+			panelGameControls.transform.localScale = localScale;
 		}
 		
 		if(PlayerPrefs.GetInt ("_kUseMobileControls") == 0)
@@ -251,7 +251,7 @@ public class GameManager : MonoBehaviour
 	IEnumerator DisplayDialog_ShiftingGearUp()
 	{
 		iTween.ScaleTo (go_SpeedingUp, new Vector3 (60f, 60f, 60f),	0.5f);
-		yield return new WaitForSeconds(0.4f);;
+		yield return new WaitForSeconds(0.4f);
 		iTween.ScaleTo (go_SpeedingUp, new Vector3 (51f, 50f, 55f), 0.5f);
 		yield return new WaitForSeconds(0.5f);
 		iTween.ScaleTo (go_SpeedingUp, new Vector3 (65f, 70f, 65f), 0.6f);
@@ -279,7 +279,7 @@ public class GameManager : MonoBehaviour
 		Time.timeScale = 1f;
 		if (PlayerPrefs.GetInt ("_kControlsSetup") == 1)
 		{
-			Screen.sleepTimeout = (int) SleepTimeout.NeverSleep;
+			Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		}
 		else
 		{

@@ -15,7 +15,7 @@ public class ReverseTimer : MonoBehaviour
 	private float 	mins;
 	
 	private int 	ms;
-	private int 	ms1;
+	private int 	wholeSec;
 	private bool	_pauseTimer;
 
 	private string 	minsStr;
@@ -37,9 +37,7 @@ public class ReverseTimer : MonoBehaviour
 		
 		if(PlayerPrefs.HasKey("_kTimerOption"))
 		{
-			int _getTimer = PlayerPrefs.GetInt ("_kTimerOption");
-			
-			switch(_getTimer)
+			switch(PlayerPrefs.GetInt ("_kTimerOption"))
 			{
 			case 1:
 				minsToCount = 1f;
@@ -121,8 +119,8 @@ public class ReverseTimer : MonoBehaviour
 			sec = 0;			
 		}
 		
-		ms1 = (int)sec;
-		ms  = (int)(100*(sec-ms1));
+		wholeSec = (int)sec;
+		ms  = (int)(100*(sec-wholeSec));
 		
 		if(59 - sec <0)
 		{
