@@ -45,6 +45,7 @@ public class TrackTests : GameTest
 	public void Timer_counts_down_and_at_zero_the_run_ends_on_the_stats_screen()
 	{
 		Run(timer: 1);
+		Assert.Equal("Timer:  00:59:00", Scenes.Label("Label_Timer"));
 		Host.Seconds(1f);
 		Assert.StartsWith("Timer:  00:58:", Scenes.Label("Label_Timer"));
 		Host.Seconds(48.3f);
@@ -218,6 +219,9 @@ public class TrackTests : GameTest
 		PlayerPrefs.SetInt("_kControlsSetup", 2);
 		Game("btnPauseMenuPanel_Resume_Clicked");
 		Assert.Equal(1, Screen.sleepTimeout);
+		Game("btnGameControlsPanel_Pause_Clicked", 1.6f);
+		Game("btnPauseMenuPanel_Resume_Clicked", 2f);
+		Assert.Equal(1f, Time.timeScale);
 		Game("btnGameControlsPanel_Pause_Clicked", 2f);
 		Game("btnPauseMenuPanel_Quit_Clicked", 1f);
 		Assert.Equal(1f, Time.timeScale);

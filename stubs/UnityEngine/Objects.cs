@@ -226,6 +226,12 @@ namespace UnityEngine
 			return StartCoroutine((IEnumerator)Host.Invoke(this, Host.Method(GetType(), methodName), null));
 		}
 
+		// stops the coroutines of the named method, started by name or by a message
+		public void StopCoroutine(string methodName)
+		{
+			Host.Stop(this, methodName);
+		}
+
 		public void InvokeRepeating(string methodName, float time, float repeatRate)
 		{
 			Host.invocations.Add(new Host.Invocation { owner = this, method = methodName, next = Host.time + time, rate = repeatRate });

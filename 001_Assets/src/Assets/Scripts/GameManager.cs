@@ -276,6 +276,7 @@ public class GameManager : MonoBehaviour
 	
 	void	btnPauseMenuPanel_Resume_Clicked()
 	{
+		StopCoroutine("btnGameControlsPanel_Pause_Clicked");
 		Time.timeScale = 1f;
 		if (PlayerPrefs.GetInt ("_kControlsSetup") == 1)
 		{

@@ -146,9 +146,9 @@ public class ReverseTimer : MonoBehaviour
 			secStr = (59 - sec).ToString("F0");
 		}
 		
-		if((100 - ms) < 10)
+		if((100 - ms) % 100 < 10)
 		{
-			mSecStr = "0" + (100 - ms).ToString ("F0");	
+			mSecStr = "0" + ((100 - ms) % 100).ToString ("F0");	
 		}
 		else
 		{
