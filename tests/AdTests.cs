@@ -103,6 +103,24 @@ public class SmartAdAgentTests
 		Assert.DoesNotContain("AdHidden InmobiAdAgent", events);
 	}
 
+	[Theory]
+	[InlineData(false)]
+	[InlineData(true)]
+	public void After_a_fallback_a_level_load_leaves_one_banner_that_hides(bool dontHide)
+	{
+		agent.autoLoadInterstitialOnLevelLoaded = false;
+		agent.dontHideBannerAdWhenLoadingLevel = dontHide;
+		SmartAdProviderAgent admob = GameObject.Find("AdmobAdAgent").GetComponent<SmartAdProviderAgent>();
+		Host.Frames(3);
+		admob.hasAd = true;
+		Application.LoadLevel(1);
+		Host.Frames(3);
+		Assert.Equal(dontHide, inmobi.bannerVisible);
+		Assert.Equal(!dontHide, admob.bannerVisible);
+		agent.gameObject.SendMessage("HideBannerAd", SendMessageOptions.RequireReceiver);
+		Assert.False(admob.bannerVisible || inmobi.bannerVisible);
+	}
+
 	[Fact]
 	public void A_second_agent_is_destroyed()
 	{

@@ -371,10 +371,12 @@ public class SmartAdAgent : MonoBehaviour {
 	/*-------------------------------------------------------------------------*/
 	void InitLoadBannerAd() {
 		if (adPriorities.Length == 0) { return; }
+		if (dontHideBannerAdWhenLoadingLevel && _isBannerAdAlreadyLoaded) { return; }
 		_priorityPointer = 0;
 		for (int i = 0; i < adPriorities.Length; i++) {
 			AdProvider ap = adPriorities[i];
 			if (_adAgents.ContainsKey(ap)) {
+				if (_currentAdAgent != _adAgents[ap]) { DestroyBannerAd(); }
 				_currentAdAgent = _adAgents[ap];
 				if (_currentAdAgent != null) {
 					_priorityPointer = i;
